@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class SocialManager : MonoBehaviour {
+
+	private static bool loggedIn = false;
+	
+	private const string BEST_SCORE_LEADERBOARD = "best_score";
+	
+	public GameObject scoreButton = null;
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	/// <summary>
+	/// Authentication callback. On failure, loggedIn keeps its earlier value.
+	/// </summary>
+	void ProcessAuthentication(bool success) {
+		if (success) {
+			Debug.Log ("Authenticated");
+			
+			loggedIn = true;
+		}
+		else {
+			Debug.Log ("Failed to authenticate");
+		}
+	}
+
+	public static void SubmitHighScore(int score) {
+		
+	}
+	
+	public static void ShowLeaderboard() {
+		
+	}
+}
