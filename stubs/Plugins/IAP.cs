@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 public class IAP
 {
-	static List<string> owned = new List<string>();
+	internal static List<string> owned = new List<string>();
 
 	internal static void MarkOwned(string productId)
 	{

@@ -25,7 +25,7 @@ namespace UnityEngine
 
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, object> prefs = new Dictionary<string, object>();
+		internal static Dictionary<string, object> prefs = new Dictionary<string, object>();
 
 		public static bool HasKey(string key)
 		{
