@@ -270,6 +270,7 @@ public class GameManager : MonoBehaviour
 	{
 		int lastScore = ScoreManager.GetLastScore();
 		string s = "Addicted! I just scored " + lastScore + " in #FattyBird -> itunes.apple.com/app/idYOUR_APP_ID";
+		Application.OpenURL("http://twitter.com/intent/tweet?text=" + System.Uri.EscapeDataString(s));
 	}
 	
 	

@@ -48,7 +48,7 @@ public class IAPManager : MonoBehaviour
 
 	public static bool ShowAds()
 	{
-		return true;
+		return !ObfuscatedPrefs.GetBool("noAds");
 	}
 
 	private static void SetNoAds()

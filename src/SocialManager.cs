@@ -10,7 +10,7 @@ public class SocialManager : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		
+		Social.localUser.Authenticate(ProcessAuthentication);
 	}
 	
 	/// <summary>
@@ -28,10 +28,18 @@ public class SocialManager : MonoBehaviour {
 	}
 
 	public static void SubmitHighScore(int score) {
-		
+		if (loggedIn) {
+			Social.ReportScore(score, BEST_SCORE_LEADERBOARD, success => {
+				if (!success) {
+					Debug.Log ("Failed to report score");
+				}
+			});
+		}
 	}
 	
 	public static void ShowLeaderboard() {
-		
+		if (loggedIn) {
+			Social.ShowLeaderboardUI();
+		}
 	}
 }

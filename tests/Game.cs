@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 
 /// <summary>
 /// Plays the example's scene. A launch is a new process for the game: its static state starts over.
-/// A fresh install also starts the stored prefs and the store over.
+/// A fresh install also starts the stored prefs, the store and the leaderboard over.
 /// </summary>
 static class Game
 {
@@ -31,6 +32,7 @@ static class Game
 		if (freshInstall) {
 			PlayerPrefs.prefs.Clear();
 			IAP.owned.Clear();
+			Social.boards.Clear();
 		}
 		Host.Load(Scene.Build);
 		Host.Frame();
@@ -86,5 +88,35 @@ static class Game
 	{
 		item.transform.position = GameManager.instance.bird.transform.position + new Vector3(1.2f, 0, 0);
 		return item;
+	}
+
+	/// <summary>
+	/// Catches coins, then pays them into a nest.
+	/// </summary>
+	public static void ScoreCoins(int coins)
+	{
+		for (int i = 0; i < coins; i++) {
+			Ahead(ObjectManager.GetCoin());
+			Wait(0.05f);
+		}
+		Ahead(ObjectManager.GetNest()).SetNestActive(true);
+		Wait(0.05f);
+	}
+
+	/// <summary>
+	/// What the stand-ins print while the button runs.
+	/// </summary>
+	public static string Printed(Action button)
+	{
+		TextWriter console = Console.Out;
+		StringWriter printed = new StringWriter();
+		Console.SetOut(printed);
+		try {
+			Press(button);
+		}
+		finally {
+			Console.SetOut(console);
+		}
+		return printed.ToString();
 	}
 }

@@ -161,10 +161,7 @@ public class GameTests
 	{
 		GameManager game = Game.Launch();
 		BirdControl bird = Game.StartRun();
-		Game.Ahead(ObjectManager.GetCoin());
-		Game.Wait(0.05f);
-		Game.Ahead(ObjectManager.GetNest()).SetNestActive(true);
-		Game.Wait(0.05f);
+		Game.ScoreCoins(1);
 		int adsShown = MoPubAndroid.interstitialsShown;
 		Mine mine = Game.Ahead(ObjectManager.GetMine());
 		mine.StartMine();
@@ -227,5 +224,75 @@ public class GameTests
 		Game.Press(game.InGameRestartButton);
 		Assert.True(game.tapToStartCanvas.activeSelf);
 		Assert.Equal(0, Active<Coin>() + Active<CoinPoop>());
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void AdsGoOnlyOncePaidForAndStayGoneAtTheNextLaunch(bool restore)
+	{
+		GameManager game = Game.Launch();
+		Game.Press(game.ShowRemoveAdsMenuButton);
+		Game.Press(game.RemoveAdsButton);
+		Game.Press(game.RestorePurchaseButton);
+
+		Assert.True(game.removeAdCanvas.activeSelf);
+		Assert.True(MoPubAndroid.bannerShown);
+		Assert.True(NoAdsButton.instance);
+		Assert.True(IAPManager.ShowAds());
+
+		IAP.MarkOwned("fattybird.removeads");
+		Game.Press(restore ? game.RestorePurchaseButton : game.RemoveAdsButton);
+
+		Assert.False(IAPManager.ShowAds());
+		Assert.False(MoPubAndroid.bannerShown);
+		Assert.True(game.mainMenuCanvas.activeSelf && !game.removeAdCanvas.activeSelf);
+		Assert.Null(Object.FindObjectOfType(typeof(NoAdsButton)));
+		int adsShown = MoPubAndroid.interstitialsShown;
+		for (int run = 1; run <= 3; run++) {
+			Game.StartRun();
+			Game.Wait(3);
+			Assert.True(game.summaryCanvas.activeSelf);
+		}
+		Assert.Equal(adsShown, MoPubAndroid.interstitialsShown);
+
+		Game.Launch(false);
+		Assert.False(MoPubAndroid.bannerShown);
+		Assert.Null(Object.FindObjectOfType(typeof(NoAdsButton)));
+	}
+
+	[Fact]
+	public void AFinishedRunReachesTheLeaderboardThatTheHighScoreButtonShows()
+	{
+		GameManager game = Game.Launch();
+		Game.StartRun();
+		Game.ScoreCoins(2);
+		Game.Wait(3);
+
+		Assert.Equal(2, Social.boards["best_score"]);
+		Assert.Contains("best_score: best 2", Game.Printed(game.ShowHighScoreButton));
+	}
+
+	[Fact]
+	public void ShareTheScoreRateAndShareTheVideo()
+	{
+		GameManager game = Game.Launch();
+		Game.StartRun();
+		Game.ScoreCoins(2);
+		Game.Wait(3);
+
+		Game.Press(game.ShareButton);
+		Assert.StartsWith("http://twitter.com/intent/tweet?text=Addicted%21%20I%20just%20scored%202%20in%20", Application.openedURL);
+		Game.Press(game.RateGameButton);
+		Assert.Equal("http://itunes.apple.com/app/idYOUR_APP_ID", Application.openedURL);
+		Assert.NotNull(Object.FindObjectOfType(typeof(ShareVideoEnabled)));
+		Assert.Contains("showing " + Kamcord.lastRecording, Game.Printed(game.ShareVideo));
+
+		game = Game.Launch();
+		TordaDor.record = false;
+		Game.StartRun();
+		Game.Wait(3);
+		Assert.True(game.summaryCanvas.activeSelf);
+		Assert.Null(Object.FindObjectOfType(typeof(ShareVideoEnabled)));
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (not Unity's code): the platform's services as the game uses them.
 // Application prints the addresses it is asked to open; PlayerPrefs are kept in memory; the screen
-// is a phone's; Resources holds no assets.
+// is a phone's; Resources holds no assets. Social is a plain sign-in stand-in: the local player
+// signs in, and it keeps the best score reported to each board and prints the boards when shown.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -101,6 +102,41 @@ namespace UnityEngine
 	{
 		public static void WarmupAllShaders()
 		{
+		}
+	}
+
+	public static class Social
+	{
+		public static LocalUser localUser = new LocalUser();
+
+		internal static Dictionary<string, long> boards = new Dictionary<string, long>();
+
+		public class LocalUser
+		{
+			public bool authenticated { get; private set; }
+
+			public void Authenticate(System.Action<bool> callback)
+			{
+				authenticated = true;
+				callback(true);
+			}
+		}
+
+		public static void ReportScore(long score, string board, System.Action<bool> callback)
+		{
+			long best;
+			if (localUser.authenticated && (!boards.TryGetValue(board, out best) || score > best)) {
+				boards[board] = score;
+			}
+			callback(localUser.authenticated);
+		}
+
+		public static void ShowLeaderboardUI()
+		{
+			if (boards.Count == 0) { System.Console.WriteLine("[leaderboard] no scores yet"); }
+			foreach (KeyValuePair<string, long> board in boards) {
+				System.Console.WriteLine("[leaderboard] " + board.Key + ": best " + board.Value);
+			}
 		}
 	}
 }
