@@ -53,6 +53,7 @@ public class GameTests
 		Assert.True(game.bird.GetComponent<Rigidbody2D>().velocity.y > 0);
 
 		Game.Wait(0.4f);
+		Assert.True(game.bird.GetComponent<Rigidbody2D>().velocity.y < 0);
 		Host.PressKey("up");
 		Game.Wait(0.05f);
 		Assert.True(game.bird.GetComponent<Rigidbody2D>().velocity.y > 0);
@@ -294,5 +295,14 @@ public class GameTests
 		Game.Wait(3);
 		Assert.True(game.summaryCanvas.activeSelf);
 		Assert.Null(Object.FindObjectOfType(typeof(ShareVideoEnabled)));
+	}
+
+	[Fact]
+	public void QuitEndsTheHostsLoop()
+	{
+		GameManager game = Game.Launch();
+		Game.Press(game.QuitGame);
+
+		Assert.True(Host.quitRequested);
 	}
 }
