@@ -18,6 +18,7 @@ public static class Program
 
 	public static void Main()
 	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Console.WriteLine("Commands, one a line: " + string.Join(", ", buttons) + ", tap, up, wait S, quit");
 		Host.Load(Scene.Build);
 		Host.Frame();
@@ -45,7 +46,7 @@ public static class Program
 				Host.PressKey("up");
 				Host.Frame();
 			}
-			else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) && seconds >= 0) {
+			else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], out seconds) && seconds >= 0) {
 				Host.Run(seconds);
 			}
 			else {
@@ -82,6 +83,6 @@ public static class Program
 
 	static string Position(Transform t)
 	{
-		return "(" + t.position.x.ToString("0.0", CultureInfo.InvariantCulture) + ", " + t.position.y.ToString("0.0", CultureInfo.InvariantCulture) + ")";
+		return "(" + t.position.x.ToString("0.0") + ", " + t.position.y.ToString("0.0") + ")";
 	}
 }
