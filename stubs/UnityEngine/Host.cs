@@ -93,7 +93,7 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.frameTime = (float)frame / framesPerSecond;
-			foreach (MonoBehaviour behaviour in Behaviours()) {
+			foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>()) {
 				if (!behaviour.started && behaviour.enabledNow) {
 					behaviour.started = true;
 					behaviour.Send("Start");
@@ -116,18 +116,9 @@ namespace UnityEngine
 			Input.Clear();
 		}
 
-		static List<MonoBehaviour> Behaviours()
-		{
-			List<MonoBehaviour> found = new List<MonoBehaviour>();
-			foreach (GameObject go in objects) {
-				if (go.activeInHierarchy) { go.Collect(found, false); }
-			}
-			return found;
-		}
-
 		static void SendToAll(string message)
 		{
-			foreach (MonoBehaviour behaviour in Behaviours()) {
+			foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>()) {
 				if (behaviour.started && behaviour.enabledNow) { behaviour.Send(message); }
 			}
 		}
