@@ -206,6 +206,8 @@ public class GameManager : MonoBehaviour
 		audio.PlayOneShot(buttonPressSound);	
 		TordaDor.PauseRecording();
 		
+		// A resume within the last half second must not unpause behind the pause menu.
+		StopCoroutine("CallContinueGame");
 		PauseGame(true);
 		
 		inGamePausedCanvas.SetActive(true);
@@ -221,7 +223,7 @@ public class GameManager : MonoBehaviour
 		inGamePausedCanvas.SetActive(false);
 		inGameCanvas.SetActive(true);
 		
-		StartCoroutine(CallContinueGame());
+		StartCoroutine("CallContinueGame");
 	}
 	
 	public void AdToMainMenuButton()

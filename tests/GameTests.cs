@@ -211,6 +211,12 @@ public class GameTests
 		Game.Wait(0.2f);
 		Assert.True(coin.transform.position.x < coinAt.x);
 
+		Game.Press(game.InGamePauseButton);
+		Game.Press(game.InGameResumeButton);
+		Game.Press(game.InGamePauseButton);
+		Game.Wait(0.6f);
+		Assert.True(GameManager.gamePaused);
+
 		ObjectManager.GetMine();
 		ObjectManager.GetNest();
 		Game.Press(game.InGamePauseButton);

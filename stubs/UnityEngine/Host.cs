@@ -20,6 +20,7 @@ namespace UnityEngine
 		{
 			internal MonoBehaviour owner;
 			internal IEnumerator body;
+			internal string name;
 			internal int frame;
 			internal float time;
 			internal bool done;
@@ -123,19 +124,21 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
+		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body, string name = null)
 		{
 			Routine routine = new Routine();
 			routine.owner = owner;
 			routine.body = body;
+			routine.name = name;
 			routines.Add(routine);
 			Advance(routine);
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
+		// With a name, stops only the routines started by that name.
+		internal static void StopCoroutines(MonoBehaviour owner, string name = null)
 		{
 			foreach (Routine routine in routines) {
-				if (routine.owner == owner) { routine.done = true; }
+				if (routine.owner == owner && (name == null || routine.name == name)) { routine.done = true; }
 			}
 			routines.RemoveAll(r => r.done);
 		}

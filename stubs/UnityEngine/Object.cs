@@ -285,6 +285,17 @@ namespace UnityEngine
 			Host.StartCoroutine(this, routine);
 		}
 
+		public void StartCoroutine(string methodName)
+		{
+			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			Host.StartCoroutine(this, (IEnumerator)method.Invoke(this, null), methodName);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			Host.StopCoroutines(this, methodName);
+		}
+
 		public void StopAllCoroutines()
 		{
 			Host.StopCoroutines(this);
