@@ -42,7 +42,11 @@ public class AdManager : MonoBehaviour
 				{
 					instance = new GameObject(typeof(AdManager).ToString()).AddComponent<AdManager>();
 				} 		
-				instance.init();
+				else
+				{
+					// A new one has already run init in its Awake.
+					instance.init();
+				}
 			}
     		
             return instance;
