@@ -62,7 +62,7 @@ public class AdManager : MonoBehaviour
 		} 
 		else 
 		{
-			Object.DestroyImmediate(gameObject.gameObject);
+			Object.DestroyImmediate(gameObject);
 	 	}
     }
 	
