@@ -67,8 +67,7 @@ public class BirdControl : MonoBehaviour
 		transform.position = position;
 		
 		//reset bird
-		float scale = startingScale;
-		SetBirdScale(scale);
+		SetBirdScale(startingScale);
 		
 		birdTransform.eulerAngles = new Vector3(0,0,0);
 		flapAnim.Stop();
@@ -268,8 +267,7 @@ public class BirdControl : MonoBehaviour
 	
 	void ResetSize()
 	{
-		float scale = startingScale;
-		SetBirdScale(scale);
+		SetBirdScale(startingScale);
 		currentCoinCount = 0;
 	}
 	

@@ -34,10 +34,9 @@ public class CameraShake : MonoBehaviour
 			return;
 		}
 		
-		float delta = Time.deltaTime;
 		// A zero frame time ends the shake at once, since the timer could never run down while
 		// time is stopped.
-		if(delta == 0)
+		if(Time.deltaTime == 0)
 		{			
 			timer = -1;
 			return;
